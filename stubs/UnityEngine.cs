@@ -10,11 +10,9 @@ namespace UnityEngine
 	public static class Engine
 	{
 		internal static readonly List<GameObject> objects = new List<GameObject>();
-		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly List<(float at, IEnumerator routine)> waits = new List<(float, IEnumerator)>();
 		static float time;
-
-		internal static void Add(MonoBehaviour behaviour) => behaviours.Add(behaviour);
 
 		// A new behaviour gets OnEnable and Start, every one gets Update, then the clock moves on
 		// and each coroutine whose wait has run out resumes.
@@ -82,7 +80,7 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : MonoBehaviour, new()
 		{
 			var component = new T { gameObject = this };
-			Engine.Add(component);
+			Engine.behaviours.Add(component);
 			return component;
 		}
 
