@@ -62,7 +62,14 @@ public class ScriptTests
 	}
 
 	[Fact]
-	public void APickOfAUsedEntryPlacesNothing() => Assert.Single(Run(Scene<Instancieur>(1, 4, 5)));
+	public void APickOfAUsedEntryPlacesNothing()
+	{
+		var instancieur = Scene<Instancieur>(1, 4, 5);
+		Assert.Single(Run(instancieur));
+		// Enabled again: the first step too now picks the used template.
+		instancieur.OnEnable();
+		Assert.Single(Run(instancieur));
+	}
 
 	[Theory, InlineData(false), InlineData(true)]
 	public void RrotatReplacesTheRotationWithAWholeYaw(bool rrotat)

@@ -20,7 +20,7 @@ StartCoroutine_Auto(rand());
 }
 
 /// <summary>
-/// Places the first piece without a null check, then chains to rand2.
+/// Places the first piece, then chains to rand2.
 /// </summary>
 public virtual System.Collections.IEnumerator rand()
 {
@@ -32,22 +32,27 @@ public virtual System.Collections.IEnumerator rand()
                     int p1 = UnityEngine.Random.Range(0, ((System.Array)(randpos)).Length);
                     GameObject obj1 = auto[o1];
                     GameObject pos1 = randpos[p1];
-                    GameObject car1 = (GameObject)UnityEngine.Object.Instantiate(obj1, pos1.transform.position, pos1.transform.rotation);
-                    // dm is always true, so this runs only when Rrotat is set.
-                    if (Rrotat == dm)
+                    // As in the later steps, a used template or point is skipped: after the object is
+                    // enabled again, the first pick can land on one too.
+                    if (obj1 != null && pos1 != null)
                     {
-                        // The int overload of Random.Range gives whole degrees from 0 to 359. This
-                        // replaces the spawn point's rotation entirely instead of adding to it.
-                        car1.transform.rotation = Quaternion.Euler(new Vector3(0, UnityEngine.Random.Range(0, 360), 0));
-                    }
+                        GameObject car1 = (GameObject)UnityEngine.Object.Instantiate(obj1, pos1.transform.position, pos1.transform.rotation);
+                        // dm is always true, so this runs only when Rrotat is set.
+                        if (Rrotat == dm)
+                        {
+                            // The int overload of Random.Range gives whole degrees from 0 to 359. This
+                            // replaces the spawn point's rotation entirely instead of adding to it.
+                            car1.transform.rotation = Quaternion.Euler(new Vector3(0, UnityEngine.Random.Range(0, 360), 0));
+                        }
 
-                    // Setting the chosen template and spawn point to null marks them as used, so
-                    // each is placed at most once. The fields themselves are changed, so the
-                    // entries stay null afterwards.
-                    auto[o1] = null;
-                    randpos[p1] = null;
-                    // Parenting after Instantiate keeps the piece's world position and rotation.
-                    car1.transform.parent = transform;
+                        // Setting the chosen template and spawn point to null marks them as used, so
+                        // each is placed at most once. The fields themselves are changed, so the
+                        // entries stay null afterwards.
+                        auto[o1] = null;
+                        randpos[p1] = null;
+                        // Parenting after Instantiate keeps the piece's world position and rotation.
+                        car1.transform.parent = transform;
+                    }
                     // Each step starts the next one only while count exceeds the pieces tried so
                     // far. The chain ends at rand5, so at most five placements are tried for any
                     // count.
