@@ -24,10 +24,9 @@ StartCoroutine_Auto(rand());
 /// </summary>
 public virtual System.Collections.IEnumerator rand()
 {
-                     bool dm = true;
                     // The upper bound is itself random, so the wait is at most 0.15 s. For
                     // example, if the inner pick is 0.1, the wait falls between 0 and 0.1 s.
-                    yield return new WaitForSeconds(UnityEngine.Random.Range((float)0, UnityEngine.Random.Range(0.05f, 0.15f)));
+                    yield return new WaitForSeconds(UnityEngine.Random.Range(0f, UnityEngine.Random.Range(0.05f, 0.15f)));
                     int o1 = UnityEngine.Random.Range(0, ((System.Array)(auto)).Length);
                     int p1 = UnityEngine.Random.Range(0, ((System.Array)(randpos)).Length);
                     GameObject obj1 = auto[o1];
@@ -37,8 +36,7 @@ public virtual System.Collections.IEnumerator rand()
                     if (obj1 != null && pos1 != null)
                     {
                         GameObject car1 = (GameObject)UnityEngine.Object.Instantiate(obj1, pos1.transform.position, pos1.transform.rotation);
-                        // dm is always true, so this runs only when Rrotat is set.
-                        if (Rrotat == dm)
+                        if (Rrotat)
                         {
                             // The int overload of Random.Range gives whole degrees from 0 to 359. This
                             // replaces the spawn point's rotation entirely instead of adding to it.
@@ -62,8 +60,7 @@ public virtual System.Collections.IEnumerator rand()
 
 public virtual System.Collections.IEnumerator rand2()
 {
-                     bool dm = true;
-                    yield return new WaitForSeconds(UnityEngine.Random.Range((float)0, UnityEngine.Random.Range(0.05f, 0.15f)));
+                    yield return new WaitForSeconds(UnityEngine.Random.Range(0f, UnityEngine.Random.Range(0.05f, 0.15f)));
                     int o1 = UnityEngine.Random.Range(0, ((System.Array)(auto)).Length);
                     int p1 = UnityEngine.Random.Range(0, ((System.Array)(randpos)).Length);
                     GameObject obj1 = auto[o1];
@@ -73,7 +70,7 @@ public virtual System.Collections.IEnumerator rand2()
                     if (obj1 != null && pos1 != null)
                     {
                         GameObject car1 = (GameObject)UnityEngine.Object.Instantiate(obj1, pos1.transform.position, pos1.transform.rotation);
-                        if (Rrotat == dm)
+                        if (Rrotat)
                         {
                         car1.transform.rotation = Quaternion.Euler(new Vector3(0, UnityEngine.Random.Range(0, 360), 0));
                     }
@@ -88,8 +85,7 @@ public virtual System.Collections.IEnumerator rand2()
 
 public virtual System.Collections.IEnumerator rand3()
 {
-                     bool dm = true;
-                    yield return new WaitForSeconds(UnityEngine.Random.Range((float)0, UnityEngine.Random.Range(0.05f, 0.15f)));
+                    yield return new WaitForSeconds(UnityEngine.Random.Range(0f, UnityEngine.Random.Range(0.05f, 0.15f)));
                     int o1 = UnityEngine.Random.Range(0, ((System.Array)(auto)).Length);
                     int p1 = UnityEngine.Random.Range(0, ((System.Array)(randpos)).Length);
                     GameObject obj1 = auto[o1];
@@ -97,7 +93,7 @@ public virtual System.Collections.IEnumerator rand3()
                     if (obj1 != null && pos1 != null)
                     {
                         GameObject car1 = (GameObject)UnityEngine.Object.Instantiate(obj1, pos1.transform.position, pos1.transform.rotation);
-                        if (Rrotat == dm)
+                        if (Rrotat)
                         {
                         car1.transform.rotation = Quaternion.Euler(new Vector3(0, UnityEngine.Random.Range(0, 360), 0));
                     }
@@ -112,8 +108,7 @@ public virtual System.Collections.IEnumerator rand3()
 
 public virtual System.Collections.IEnumerator rand4()
 {
-                     bool dm = true;
-                    yield return new WaitForSeconds(UnityEngine.Random.Range((float)0, UnityEngine.Random.Range(0.05f, 0.15f)));
+                    yield return new WaitForSeconds(UnityEngine.Random.Range(0f, UnityEngine.Random.Range(0.05f, 0.15f)));
                     int o1 = UnityEngine.Random.Range(0, ((System.Array)(auto)).Length);
                     int p1 = UnityEngine.Random.Range(0, ((System.Array)(randpos)).Length);
                     GameObject obj1 = auto[o1];
@@ -121,7 +116,7 @@ public virtual System.Collections.IEnumerator rand4()
                     if (obj1 != null && pos1 != null)
                     {
                         GameObject car1 = (GameObject)UnityEngine.Object.Instantiate(obj1, pos1.transform.position, pos1.transform.rotation);
-                        if (Rrotat == dm)
+                        if (Rrotat)
                         {
                         car1.transform.rotation = Quaternion.Euler(new Vector3(0, UnityEngine.Random.Range(0, 360), 0));
                     }
@@ -136,8 +131,7 @@ public virtual System.Collections.IEnumerator rand4()
 
 public virtual System.Collections.IEnumerator rand5()
 {
-                     bool dm = true;
-                    yield return new WaitForSeconds(UnityEngine.Random.Range((float)0, UnityEngine.Random.Range(0.05f, 0.15f)));
+                    yield return new WaitForSeconds(UnityEngine.Random.Range(0f, UnityEngine.Random.Range(0.05f, 0.15f)));
                     int o1 = UnityEngine.Random.Range(0, ((System.Array)(auto)).Length);
                     int p1 = UnityEngine.Random.Range(0, ((System.Array)(randpos)).Length);
                     GameObject obj1 = auto[o1];
@@ -145,7 +139,7 @@ public virtual System.Collections.IEnumerator rand5()
                     if (obj1 != null && pos1 != null)
                     {
                         GameObject car1 = (GameObject)UnityEngine.Object.Instantiate(obj1, pos1.transform.position, pos1.transform.rotation);
-                        if (Rrotat == dm)
+                        if (Rrotat)
                         {
                         car1.transform.rotation = Quaternion.Euler(new Vector3(0, UnityEngine.Random.Range(0, 360), 0));
                     }
